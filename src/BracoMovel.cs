@@ -100,7 +100,7 @@ public class BracoMovel : MonoBehaviour{
 		perdeu = false;
 		ganhou = false;
 		bateuEsquerda = false; bateuDireita = false; bateuCima = false;
-		cameraBEsquerda = false; cameraBDireita = false; cameraBCima = false;
+		cameraBEsquerda = false; cameraBDireita = false; cameraBCima = false; cameraBBaixo = false;
 		videoP = false;
 		tempoP = false;
 		ativarMSG = false;
@@ -657,6 +657,7 @@ public class BracoMovel : MonoBehaviour{
 	}
 	//Funcao que leva o player ao menu e parabeniza-o quando ele completa todas as fases.
 	private void jogoCompletado(){
+		reviverPremios ();
 		iniciarVariaveis ();
 		home = 4;
 		efeitoSonoro.clip = sons [0];

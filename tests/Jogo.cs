@@ -304,6 +304,9 @@ public class Jogo {
 		Assert.Contains ("        CONGRATULATIONS!!!\nYOU COMPLETE ALL PHASES.", GUI.rotulos);
 		Clicar ("Back to Menu");
 		Assert.Contains ("Play", GUI.botoes);
+		// Uma nova campanha começa com os quinze prêmios de volta.
+		Clicar ("Play");
+		Assert.All (braco.premios, p => Assert.True (p.activeSelf));
 	}
 
 	[Fact]
