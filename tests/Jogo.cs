@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Um teste por tarefa de shared/jobs.md, pela cena que o começo monta, e as regras em que elas se apoiam.
+/// Um teste por tarefa do jogo, pela cena que o começo monta, e as regras em que elas se apoiam.
 /// </summary>
 public class Jogo {
 
