@@ -297,12 +297,12 @@ public class BracoMovel : MonoBehaviour{
 			GUI.skin.label.fontSize = Screen.height / 18;
 			GUI.Label(new Rect(Screen.width/3.0f,Screen.height/2.7f,Screen.width,Screen.height/14), "Enter the level from 1 to 10");
 
-			GUIStyle entrarNome = new GUIStyle (GUI.skin.textField);
-			entrarNome.fontSize = Screen.height / 20;
+			GUIStyle entrarLevel = new GUIStyle (GUI.skin.textField);
+			entrarLevel.fontSize = Screen.height / 20;
 
 			// The field is redrawn from entrada every frame. Non-numeric text parses to 0, which
 			// the range check below rejects.
-			int.TryParse(GUI.TextField(new Rect(Screen.width/2.6f,Screen.height/2.15f,Screen.width/4,Screen.height/14),entrada.ToString(),entrarNome),out entrada);			
+			int.TryParse(GUI.TextField(new Rect(Screen.width/2.6f,Screen.height/2.15f,Screen.width/4,Screen.height/14),entrada.ToString(),entrarLevel),out entrada);			
 
 			if(GUI.Button(new Rect(Screen.width/2.6f,Screen.height/1.75f,Screen.width/4f,Screen.height/12.5f), "LOG IN",customButton)){
 				if (entrada <= 10 && entrada > 0){
